@@ -2,6 +2,7 @@ using UnityEngine;
 
 [System.Serializable]
 public partial class Spawner : MonoBehaviour {
+	public GameObject Enemy; float Timer;
 	public virtual void Awake () {
 		Timer = Time.time + 1.0f;
 	}
