@@ -1,4 +1,4 @@
-// The start: does the engine's part for both parts of the game, on the stand-in in stubs/UnityEngine.
+// The start: does the engine's part for the game's scripts, on the stand-in in stubs/UnityEngine.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,7 +12,7 @@ GameObject Make(string name, string tag = "Untagged")
     return obj;
 }
 
-// Menu (001_part).
+// Menu, camera, pickup and enemy spawner.
 var menu = new GameObject("Menu").AddComponent<MenuScripts>();
 var camera = new GameObject("Camera");
 camera.AddComponent<CamSpin>();
@@ -30,7 +30,7 @@ spawner.transform.position = new Vector3(0, 0, 12);
 spawner.transform.rotation = Quaternion.Euler(0, 90, 0);
 spawner.AddComponent<Spawner>().Enemy = enemy;
 
-// Game (002_part).
+// Ship, shots, lives, waves, background, boss and boundary.
 var shot = Make("Shot", "Bullet");
 shot.AddComponent<Rigidbody>();
 shot.AddComponent<ProyectilDER>().speed = 20;
