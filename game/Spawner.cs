@@ -1,8 +1,9 @@
 using UnityEngine;
 
 [System.Serializable]
-public partial class Spawner : MonoBehaviour {
-	public GameObject Enemy; float Timer;
+public class Spawner : MonoBehaviour {
+	public GameObject Enemy;
+	private float Timer;
 	public virtual void Awake () {
 		Timer = Time.time + 1.0f;
 	}
