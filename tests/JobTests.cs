@@ -89,9 +89,10 @@ public class JobTests
         lives.gameObject.AddComponent<Rigidbody>();
         lives.particleDead = new GameObject("Dead");
         lives.player = lives.gameObject;
-        var m = Enumerable.Range(1, 10).Select(i => new GameObject("v" + i)).ToArray();
-        (lives.v1, lives.v2, lives.v3, lives.v4, lives.v5, lives.v6, lives.v7, lives.v8, lives.v9, lives.v10) = (m[0], m[1], m[2], m[3], m[4], m[5], m[6], m[7], m[8], m[9]);
-        return (lives, m);
+        var marks = Enumerable.Range(1, 10).Select(i => new GameObject("v" + i)).ToArray();
+        (lives.v1, lives.v2, lives.v3, lives.v4, lives.v5) = (marks[0], marks[1], marks[2], marks[3], marks[4]);
+        (lives.v6, lives.v7, lives.v8, lives.v9, lives.v10) = (marks[5], marks[6], marks[7], marks[8], marks[9]);
+        return (lives, marks);
     }
 
     [Fact]
